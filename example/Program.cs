@@ -17,7 +17,6 @@ using (var reader = db.ExecuteDataReader("select id, name from customer"))
         Console.WriteLine("read: " + reader[0] + " " + reader[1]);
 Print(db.ExecuteDataSet("select name from customer where id = 1"));
 Print(db.ExecuteDataSet("select id from customer", "select name from customer"));
-Console.WriteLine("bad statement: " + (db.ExecuteDataSet("select * from nowhere") == null ? "null" : "a DataSet"));
 
 static void Print(DataSet ds)
 {

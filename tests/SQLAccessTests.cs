@@ -45,14 +45,14 @@ public class SQLAccessTests
     }
 
     [Fact]
-    public void ExecuteDataSetFillsRowsOrReturnsNullOnBadSql()
+    public void ExecuteDataSetFillsRowsOrThrowsOnBadSql()
     {
         db.ExecuteNonQuery("create table t_dataset (name nvarchar(9))");
         db.ExecuteNonQuery("insert into t_dataset values ('x'), ('y')");
         DataTable table = db.ExecuteDataSet("select name from t_dataset").Tables[0];
         Assert.Equal(2, table.Rows.Count);
         Assert.Equal("x", table.Rows[0]["name"]);
-        Assert.Null(db.ExecuteDataSet("select * from t_missing"));
+        Assert.Throws<SqlException>(() => db.ExecuteDataSet("select * from t_missing"));
     }
 
     [Fact]

@@ -67,7 +67,7 @@ namespace DBunit
                 }
                 catch
                 {
-                    return null;
+                    throw;
                 }
 
             }
