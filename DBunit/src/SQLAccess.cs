@@ -12,7 +12,7 @@ namespace DBunit
             SqlCommand cmd = new SqlCommand();
             using (SqlConnection conn = new SqlConnection(constr))
             {
-                this.Paremerts(conn, cmd, commandText);
+                this.PrepareCommand(conn, cmd, commandText);
                 int val = cmd.ExecuteNonQuery();
                 cmd.Parameters.Clear();
                 return val;
@@ -26,7 +26,7 @@ namespace DBunit
             SqlConnection conn = new SqlConnection(constr);
             try
             {
-                this.Paremerts(conn, cmd, commandText);
+                this.PrepareCommand(conn, cmd, commandText);
                 SqlDataReader dr = cmd.ExecuteReader(CommandBehavior.CloseConnection);
                 cmd.Parameters.Clear();
                 return dr;
@@ -43,7 +43,7 @@ namespace DBunit
             SqlCommand cmd = new SqlCommand();
             using (SqlConnection conn = new SqlConnection(constr))
             {
-                this.Paremerts(conn, cmd, commandText);
+                this.PrepareCommand(conn, cmd, commandText);
                 object val = cmd.ExecuteScalar();
                 cmd.Parameters.Clear();
                 return val;
@@ -57,7 +57,7 @@ namespace DBunit
             {
                 try
                 {
-                    this.Paremerts(conn, cmd, commandText);
+                    this.PrepareCommand(conn, cmd, commandText);
                     SqlDataAdapter ad = new SqlDataAdapter(cmd);
                     DataSet ds = new DataSet();
                     ad.Fill(ds);
@@ -102,7 +102,7 @@ namespace DBunit
         }
 
 
-        public void Paremerts(SqlConnection conn, SqlCommand cmd, string commandtext)
+        public void PrepareCommand(SqlConnection conn, SqlCommand cmd, string commandtext)
         {
             if (conn.State == ConnectionState.Closed)
             {
