@@ -80,13 +80,13 @@ namespace DBunit
         /// </summary>
         /// <param name="commandText">第一条语句</param>
 
-        public DataSet ExecuteDataSet(string commandText, string comandText2)
+        public DataSet ExecuteDataSet(string commandText, string commandText2)
         {
             SqlConnection conn = new SqlConnection(constr);
             try
             {
                 SqlDataAdapter sda = new SqlDataAdapter(commandText, conn);
-                SqlDataAdapter sdb = new SqlDataAdapter(comandText2, conn);
+                SqlDataAdapter sdb = new SqlDataAdapter(commandText2, conn);
                 DataSet ds = new DataSet();
                 sda.Fill(ds, "P");
                 sdb.Fill(ds, "C");
@@ -102,14 +102,14 @@ namespace DBunit
         }
 
 
-        public void PrepareCommand(SqlConnection conn, SqlCommand cmd, string commandtext)
+        public void PrepareCommand(SqlConnection conn, SqlCommand cmd, string commandText)
         {
             if (conn.State == ConnectionState.Closed)
             {
                 conn.Open();
             }
             cmd.Connection = conn;
-            cmd.CommandText = commandtext;
+            cmd.CommandText = commandText;
             cmd.CommandType = CommandType.Text;
         }
     }
